@@ -3,8 +3,8 @@ using UnityEngine;
 public class Controller : Warplane {
 
 	// Use this for initialization
-	void Start () {
-	
+	protected override void Start () {
+		base.Start();
 	}
 	
 	// Update is called once per frame

@@ -1,0 +1,5 @@
+public enum InterfaceMode {
+	Game,
+	Win,
+	Loose
+}
