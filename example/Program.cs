@@ -13,7 +13,7 @@ public static GameController gc;
 public static Transform mCamera;
 public static List<sensor> sensors = new List<sensor>();
 static Collider ground;
-static Transform arrow;
+public static Transform arrow;
 
 	// The aircraft may be given as the first argument.
 	public static void Main(string[] args) {

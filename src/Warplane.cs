@@ -228,12 +228,12 @@ protected Rigidbody rbody;
 				tform.Rotate(Time.deltaTime*-20f,0,0);
 			}
 			
-			// The value is positive for speed below max, so Translate moves it along its local up
+			// The value is positive for speed below max, so the plane sinks along its local down
 			// axis.
 			float t = gravity*((maxSpeed-speed)/maxSpeed);
 			
 			if(!onGround)
-				tform.Translate(0f,t*Time.deltaTime,0f);
+				tform.Translate(0f,-t*Time.deltaTime,0f);
 		}
 		
 	}
