@@ -61,7 +61,6 @@ public static Transform arrow;
 		Frame();
 		Input.acceleration = new Vector3(0f, 0.5f, 0f);
 		for(int f = 0; f < 1000 && UserInterface.Instance.Mode == InterfaceMode.Game; f++) Frame();
-		Frame();
 		Console.WriteLine("Crash at " + gc.plane.transform.position + ", sound " + Source(1));
 		Console.WriteLine("Interface: " + Shown() + "; audio sources enabled: " + string.Join(", ", mCamera.GetComponents<AudioSource>().Select(s => s.enabled)));
 		
