@@ -64,14 +64,14 @@ public Transform mCamera;
 				OffCabine();
 		}
 		
-		// RepeatButton is true only while held, so releasing clears the flag; a held button also
-		// cancels the opposite one.
+		// RepeatButton is true only while held, so releasing clears the flag unless its key holds
+		// it; a held button also cancels the opposite one.
 		if(GUI.RepeatButton(moveUpRect, moveUpTexture, style))
 		{
 			moveDown = false;
 			moveUp = true;
 		}
-		else
+		else if(!Input.GetKey(KeyCode.LeftControl))
 			moveUp = false;
 			
 		if(GUI.RepeatButton(moveDownRect, moveDownTexture, style))
@@ -79,7 +79,7 @@ public Transform mCamera;
 			moveUp = false;
 			moveDown = true;
 		}
-		else
+		else if(!Input.GetKey(KeyCode.LeftShift))
 			moveDown = false;
 		
 	}

@@ -19,6 +19,7 @@ Vector3 center;
 public Bezier3 curve;
 float timer;
 bool isPreviewEnabled;
+bool isPreviewPlaced;
 
 public GameObject spherePrefab;
 public bool displayPreview;
@@ -57,6 +58,7 @@ private GameObject[] spheres;
 			isPreviewEnabled = false;
 		} else {
 			
+			isPreviewEnabled = true;
 			spheres = new GameObject[SpheresCount];
 			for(int i = 0; i < SpheresCount; i++) {
 				// Spheres are parked far off-screen until a preview places them.
@@ -94,14 +96,15 @@ private GameObject[] spheres;
 		
 		
 		if(isPreviewEnabled) {
-			if(targetPos != targetLastPosition) {
+			// Placed when the target moves, and once after the preview is shown.
+			if(targetPos != targetLastPosition || !isPreviewPlaced) {
 				
 				for(int i = 0; i < spheres.Length; i++) {
-					// Step is 0.1/(n/10) with integer division: for n=40 it is 0.025, so t runs
-					// from 0 to 0.975. When n is below 10 the divisor is 0, and the float division
-					// gives infinity.
-					spheres[i].transform.position = curve.GetPoint(i * ((0.1f)/(spheres.Length / 10)));
+					// Step is 0.1/(n/10), that is 1/n: for n=40 it is 0.025, so t runs from 0 to
+					// 0.975.
+					spheres[i].transform.position = curve.GetPoint(i * ((0.1f)/(spheres.Length / 10f)));
 				}
+				isPreviewPlaced = true;
 				
 			}
 			// Updated only while previewing; otherwise the curve is rebuilt every frame once the
@@ -144,6 +147,7 @@ private GameObject[] spheres;
 		}
 		
 		isPreviewEnabled = true;
+		isPreviewPlaced = false;
 		
 	}
 	

@@ -82,6 +82,11 @@ public class FlightTests {
 		Run(10);
 		Input.axes.Clear();
 		Assert.True(pw.transform.forward.y > 0.1f);
+		// The throttle keys hold through the on-screen buttons' frame.
+		Input.Press(KeyCode.LeftControl);
+		Run(10);
+		Input.Release(KeyCode.LeftControl);
+		Assert.True(pw.speed > 201f);
 	}
 
 	[Fact]

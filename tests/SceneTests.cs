@@ -173,7 +173,7 @@ public class SceneTests {
 
 	[Fact]
 	public void ArcRisesHalfTheDistanceFollowsTheTargetAndPreviews() {
-		SplineMove s = null;
+		SplineMove s = null, shown = null;
 		Transform target = null;
 		Scene(() => {
 			target = Object("Target", new Vector3(20f, 0f, 0f)).transform;
@@ -183,6 +183,14 @@ public class SceneTests {
 			s.spherePrefab = Object("Sphere", Vector3.zero);
 			s.spherePrefab.tag = "Sphere";
 			s.spherePrefab.SetActive(false);
+			// Shown from the start, with fewer than ten spheres.
+			shown = Object("Start", Vector3.zero).AddComponent<SplineMove>();
+			shown.target = target;
+			shown.SpheresCount = 5;
+			shown.displayPreview = true;
+			shown.spherePrefab = Object("Dot", Vector3.zero);
+			shown.spherePrefab.tag = "Dot";
+			shown.spherePrefab.SetActive(false);
 		});
 		Near(new Vector3(10f, 5f, 0f), s.curve.GetPoint(0.5f));
 		s.ShowPreview();
@@ -191,6 +199,7 @@ public class SceneTests {
 		Near(new Vector3(0f, 5f, 10f), s.curve.GetPoint(0.5f));
 		GameObject[] spheres = GameObject.FindGameObjectsWithTag("Sphere");
 		Near(new Vector3(0f, 5f, 10f), spheres[10].transform.position);
+		Near(shown.curve.GetPoint(0.8f), GameObject.FindGameObjectsWithTag("Dot")[4].transform.position);
 		s.HidePreview();
 		Assert.All(spheres, o => Near(new Vector3(-9999f, -9999f, -9999f), o.transform.position));
 	}
