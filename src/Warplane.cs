@@ -70,7 +70,7 @@ protected Rigidbody rbody;
 		// then stall sink.
 		Flight();
 		Tangage();
-		Prowl();
+		Yaw();
 		
 		RotateBack();
 		
@@ -96,7 +96,7 @@ protected Rigidbody rbody;
 		
 	}
 	
-	void Prowl() {
+	void Yaw() {
 		
 		if(horizontal != 0f) {
 			
