@@ -93,12 +93,12 @@ int curPlane;
 		// reapplied each frame.
 		if(pw.isCrashed) {
 			UserInterface.Instance.Mode = InterfaceMode.Loose;
-			UnableSounds();
+			DisableSounds();
 		}
 	
 	}
 	
-	void UnableSounds() {
+	void DisableSounds() {
 		
 			// Expects at least two AudioSources on the camera.
 			AudioSource[] s = mCamera.GetComponents<AudioSource>();
