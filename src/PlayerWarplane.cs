@@ -36,8 +36,8 @@ public Transform mCamera;
 			vertical = Input.GetAxis("Vertical");	
 			horizontal = Input.GetAxis("Horizontal");
 			
-			moveUp = (Input.GetKey(KeyCode.LeftControl))?true:false;
-			moveDown = (Input.GetKey(KeyCode.LeftShift))?true:false;
+			moveUp = Input.GetKey(KeyCode.LeftControl);
+			moveDown = Input.GetKey(KeyCode.LeftShift);
 		}
 		else
 		{

@@ -16,7 +16,7 @@ public static class RandomExtensions
 	public static T Rnd<T>(this IEnumerable<T> items)
 	{
 		var lst = items.ToList();
-		return lst[UnityEngine.Random.Range(0, lst.Count())];
+		return lst[UnityEngine.Random.Range(0, lst.Count)];
 	}
 }
 
